@@ -27,6 +27,10 @@ namespace Rebar_SelectParameters
             // Only one window at a time: ShowForm returns early while m_MyForm is non-null.
             m_MyForm = null;
             thisApp = this;
+
+            application.CreateRibbonTab(ribbonTab);
+            RibbonPanel panel = application.CreateRibbonPanel(ribbonTab, ribbonPanel);
+            panel.AddItem(CreatePushButtons.PushButton("Rebar_SelectParameters.AvailabilityModelView"));
             return Result.Succeeded;
         }
 
