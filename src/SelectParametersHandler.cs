@@ -17,18 +17,20 @@ namespace Rebar_MatchRebar
         {
             UIDocument uidoc = app.ActiveUIDocument;
             Document doc = uidoc.Document;
+            var baseValues = ViewTools.ListParameter
+                .Select(p => new { p.Definition, Value = ParametersUtils.ReturStringValueOfParameter(p) })
+                .ToList();
             List<ElementId> matching = new FilteredElementCollector(doc, doc.ActiveView.Id)
                 .WhereElementIsNotElementType()
-                .Where(x => ViewTools.ListParameter.All(p => IsSameValue(x.get_Parameter(p.Definition), p)))
+                .Where(x => baseValues.All(b => IsSameValue(x.get_Parameter(b.Definition), b.Value)))
                 .Select(x => x.Id)
                 .ToList();
             uidoc.Selection.SetElementIds(matching);
         }
 
-        private static bool IsSameValue(Parameter parameter, Parameter baseParameter)
+        private static bool IsSameValue(Parameter parameter, string baseValue)
         {
-            return parameter != null
-                && ParametersUtils.ReturStringValueOfParameter(parameter) == ParametersUtils.ReturStringValueOfParameter(baseParameter);
+            return parameter != null && ParametersUtils.ReturStringValueOfParameter(parameter) == baseValue;
         }
 
         public string GetName()
